@@ -11,7 +11,8 @@ namespace Tests
 	public class WSFEEXV1Tests
 	{
 		/// <summary>
-		/// Makes a new temporary folder the current directory, with the given files in it.
+		/// Makes a new temporary folder the current directory, with the given files in it. The files
+		/// are moved into place, since that alone keeps a backslash in a name under MONO_IOMAP.
 		/// </summary>
 		public static string enterTempDirectory(params string[] nameAndText)
 		{
@@ -20,7 +21,8 @@ namespace Tests
 			Environment.CurrentDirectory = dir;
 			for (int i = 0; i < nameAndText.Length; i += 2)
 			{
-				File.WriteAllText(Path.Combine(dir, nameAndText[i]), nameAndText[i + 1]);
+				File.WriteAllText("file.tmp", nameAndText[i + 1]);
+				File.Move("file.tmp", nameAndText[i]);
 			}
 			return dir;
 		}

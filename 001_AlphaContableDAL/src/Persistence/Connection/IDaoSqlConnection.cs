@@ -1,0 +1,11 @@
+using System.Data.SqlClient;
+
+namespace Alpha.Persistence.Connection
+{
+    public interface IDaoSqlConnection
+    {
+        SqlConnection getConnection();
+
+        void closeConnection();
+    }
+}
