@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using Alpha.Contable.DAL;
 using Alpha.Contable.DAL.DA;
-using Alpha.Contable.DAL.Entities;
 using Alpha.Persistence.Connection;
 using Xunit;
 
@@ -31,7 +30,7 @@ namespace Tests
 		public void sqlFactoryDAReadsCustomersThroughTheContableSettings()
 		{
 			string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
-			string dir = WSFEEXV1Tests.enterTempDirectory("data.sql",
+			WSFEEXV1Tests.enterTempDirectory("data.sql",
 				"INSERT INTO Clientes VALUES (1, 'Uno', 'Calle 1');\nINSERT INTO Clientes VALUES (2, 'Dos', NULL);\n");
 			ProcessStartInfo start = new ProcessStartInfo("python3", "\"" + root + "/stubs/sqlserver.py\" 0 \"" + root +
 				"/001_AlphaContableDAL/sql/Clientes.sql\" data.sql");
