@@ -140,8 +140,7 @@ namespace WSFEEXV1
 		private string getValue(string section, string key, string defaultValue)
 		{
 			confReader();
-			string value = _iniFile.getValue(section, key, defaultValue);
-			return value;
+			return _iniFile.getValue(section, key, defaultValue);
 		}
 	}
 }

@@ -27,8 +27,7 @@ namespace Alpha.Contable.DAL.DA
                 dr = cmd.ExecuteReader();
                 while (dr.Read())
                 {
-                    Clientes Clientes = loadClientes(dr);
-                    lista.Add(Clientes);
+                    lista.Add(loadClientes(dr));
                 }
                 return lista;
             }
@@ -62,8 +61,7 @@ namespace Alpha.Contable.DAL.DA
                 // Only the first row is read; any further rows with the same key are ignored.
                 if (dr.Read())
                 {
-                    Clientes Clientes = loadClientes(dr);
-                    return Clientes;
+                    return loadClientes(dr);
                 }
                 else
                 {
