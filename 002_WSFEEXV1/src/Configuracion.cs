@@ -21,13 +21,13 @@ namespace WSFEEXV1
 		/// Uses the section named after the taxpayer ID if it exists, else the default section. The
 		/// name match is exact and case-sensitive.
 		/// </summary>
-		public Configuracion(string _Cuit)
+		public Configuracion(string cuit)
 		{
 			confReader();
 
-			if (ExistSection(_Cuit))
+			if (ExistSection(cuit))
 			{
-				_Seccion = _Cuit;
+				_Seccion = cuit;
 			}
 			else
 			{
